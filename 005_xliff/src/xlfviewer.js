@@ -1,0 +1,11 @@
+$(function()
+{
+	$("#hide-locked").on("change",function()
+	{
+		$("tr.locked").toggle(!this.checked);
+	});
+	$("#hide-exact").on("change",function()
+	{
+		$("tr.exact").toggle(!this.checked);
+	});
+});
