@@ -20,7 +20,7 @@ namespace tests
 			Assert.Contains("<title>page.sdlxliff - SDL Trados Studio</title>",page);
 			Assert.Contains("<p>2 segments</p>",page);
 			Assert.Contains("jQuery v4",page);
-			Assert.Contains("$(\"tr.locked\").toggle",page);
+			Assert.Contains("$(\"tr.locked\").hide()",page);
 			Assert.DoesNotMatch("%[a-z.-]+%",page);
 		}
 
