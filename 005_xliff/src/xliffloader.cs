@@ -88,8 +88,7 @@ namespace xliff
 		}
 
 		/// <summary>
-		/// Plugins are tried in import order and the first matching one wins; the shared plugin
-		/// instance is reused, so a later file overwrites its content.
+		/// Plugins are tried in import order and the first matching one wins.
 		/// </summary>
 		private IXLIFF getSingleXliff(string rawContent)
 		{
@@ -98,7 +97,13 @@ namespace xliff
 				foreach(var xlf in xlflist)
 				{
 					xlf.RawContent=rawContent;
-					if (xlf.isMatch) return xlf;
+					if (xlf.isMatch)
+					{
+						// Each loaded file is its own instance of the matching plugin's type.
+						IXLIFF _match=(IXLIFF)Activator.CreateInstance(xlf.GetType());
+						_match.RawContent=rawContent;
+						return _match;
+					}
 				}
 			}
 			var defaultXLF=new XLIFF();
