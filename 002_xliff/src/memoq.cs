@@ -24,7 +24,7 @@ namespace xliff {
                 // without commit info falls through to zero.
                 var infos = (XmlElement)node.GetElementsByTagName("commitinfos","MQXliff")[0];
                 if(infos == null || infos.IsEmpty) return 0;
-				var info = infos["commitinfo"];
+				var info = infos["commitinfo","MQXliff"];
 				if(info == null || !info.HasAttribute("matchrate")) return 0;
 				// A non-numeric matchrate makes this throw instead of returning zero.
 				return System.Convert.ToInt32(info.Attributes["matchrate"].Value);
