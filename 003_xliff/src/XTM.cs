@@ -37,7 +37,7 @@ namespace xliff
                 string qualifier = target.Attributes[ "state-qualifier" ].Value;
                 // Only these two exact, case-sensitive qualifier strings count as a full match
                 // (100); every other value falls through to 0.
-                if ( qualifier == "leveraged=tm" ) return 100;
+                if ( qualifier == "leveraged-tm" ) return 100;
                 else if ( qualifier == "exact-match" ) return 100;
                 else return 0;
             }
