@@ -1,6 +1,6 @@
 $(function()
 {
-	// Either checkbox shows every row again, then hides what both ask to hide.
+	// Either checkbox shows every row again, then hides the rows that each ticked box asks to hide.
 	$("#hide-locked, #hide-exact").on("change",function()
 	{
 		$("tr.segment").show();
