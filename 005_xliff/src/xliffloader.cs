@@ -135,6 +135,7 @@ namespace xliff
 					    var _stream=entry.OpenReader();
 					    var _sr=new StreamReader(_stream);
 					    string rawContent=_sr.ReadToEnd();
+					    _sr.Close();
 					    // Archive entries that are not XLIFF are skipped silently.
 					    if (isXliff(rawContent))
 					    {
@@ -145,6 +146,7 @@ namespace xliff
 							_outlist.Add(_singlexlf);
 					    }
 					}
+					zip.Dispose();
 				}
 				return _outlist;
 			}
