@@ -93,8 +93,10 @@ namespace xliff
 		{
 			Assembly _assembly = Assembly.GetExecutingAssembly();
 			Stream stream=_assembly.GetManifestResourceStream("core."+filename);
-			StreamReader reader = new StreamReader(stream);
-			return reader.ReadToEnd(); 
+			using (StreamReader reader = new StreamReader(stream))
+			{
+				return reader.ReadToEnd(); 
+			}
 		}
 
 
