@@ -13,15 +13,16 @@ namespace tests
 		{
 			var xlf=files.load(files.write("page.sdlxliff",files.xliff("xmlns:sdl='http://sdl.com/FileTypes/SdlXliff/1.0'",
 				"<trans-unit id='1'><source>a &lt;b&gt; &amp; c</source><target>x \"y\"</target><sdl:seg-defs><sdl:seg id='1' percent='100' locked='true'/></sdl:seg-defs></trans-unit>"+
-				"<trans-unit id='2'><source>plain</source><target>eben</target></trans-unit>")))[0];
+				"<trans-unit id='2'><source>plain %filename%</source><target>eben %maxindex%</target></trans-unit>")))[0];
 			string page=new html_maker(xlf).html;
 			Assert.Contains("<tr class='segment locked exact '><td>1</td><td>a &lt;b&gt; &amp; c</td><td>x &quot;y&quot;</td></tr>",page);
-			Assert.Contains("<tr class='segment '><td>2</td><td>plain</td><td>eben</td></tr>",page);
+			string plain="<tr class='segment '><td>2</td><td>plain %filename%</td><td>eben %maxindex%</td></tr>";
+			Assert.Contains(plain,page);
 			Assert.Contains("<title>page.sdlxliff - SDL Trados Studio</title>",page);
 			Assert.Contains("<p>2 segments</p>",page);
 			Assert.Contains("jQuery v4",page);
 			Assert.Contains("$(\"tr.locked\").hide()",page);
-			Assert.DoesNotMatch("%[a-z.-]+%",page);
+			Assert.DoesNotMatch("%[a-z.-]+%",page.Replace(plain,""));
 		}
 
 		[Fact]

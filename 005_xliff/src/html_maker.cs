@@ -73,7 +73,6 @@ namespace xliff
 				html=html.Replace("%xlfviewer.js%",appjs);
 				html=html.Replace("%xlfviewer.css%",appcss);
 			
-				html=html.Replace("%output%",segments);
 				// The placeholder is removed so it never shows in the page.
 				html=html.Replace("%compare-negatives%","");
 
@@ -81,6 +80,8 @@ namespace xliff
 				// Filetype goes in without encoding, unlike the file name above.
 				html=html.Replace("%filetype%",xlf.Filetype);
 				html=html.Replace("%maxindex%",xlf.Segments.Count.ToString());
+				// Segments go in last, so that text such as "%filename%" in them stays as it is.
+				html=html.Replace("%output%",segments);
 				return html;
 			}
 		}
