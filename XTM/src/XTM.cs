@@ -29,9 +29,9 @@ namespace xliff
         {
             get
             {
-                // SelectSingleNode-free indexer returns only the first direct child named
+                // The indexer returns only the first direct child named
                 // "target"; a missing target or missing state-qualifier scores 0.
-                XmlElement target = node[ "target" ] as XmlElement;
+                XmlElement target = node[ "target" ];
                 if ( target == null ) return 0;
                 if ( !target.HasAttribute( "state-qualifier" ) ) return 0;
                 string qualifier = target.Attributes[ "state-qualifier" ].Value;

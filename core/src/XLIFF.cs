@@ -47,11 +47,9 @@ namespace xliff
 				List<ISegment> _outlist=new List<ISegment>();
 				foreach(XmlNode node in nodes)
 				{
-					
-					Type _type= this.SegmentType;
 					// SegmentType must have a public constructor taking one XmlElement, or this
 					// throws.
-					ISegment _thisSegment=(ISegment)Activator.CreateInstance(_type,(XmlElement)node);
+					ISegment _thisSegment=(ISegment)Activator.CreateInstance(this.SegmentType,node);
 					_outlist.Add(_thisSegment);
 				}
 				return _outlist;

@@ -81,9 +81,7 @@ namespace xliff
 		{
 		    get
 		    {
-		        List<string> lines=new List<string>();
-		        lines.Add(File.ReadAllText(filename));
-		        return lines[0];
+		        return File.ReadAllText(filename);
 		    }
 		}
 
