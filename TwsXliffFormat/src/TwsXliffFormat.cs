@@ -25,10 +25,9 @@ namespace xliff
             // Segments of this format are created as TWSSegment so the overridden Matchpercent is
             // used.
             SegmentType = typeof(TWSSegment);
-            List<string> e = new List<string>();
-            e.Add("xlz");
-            e.Add("xlf");
-            Extensions = e;
+            Extensions = new List<string>();
+            Extensions.Add("xlz");
+            Extensions.Add("xlf");
 		}
 	}
 

@@ -15,9 +15,8 @@ namespace xliff
 			this.Signature = "http://sdl.com/FileTypes/SdlXliff/1.0";
 			this.Filetype = "SDL Trados Studio";
 			this.SegmentType = typeof(sdlxliffSegment);
-			List<string> exts = new List<string>();
-			exts.Add("sdlxliff");
-			this.Extensions = exts;
+			this.Extensions = new List<string>();
+			this.Extensions.Add("sdlxliff");
 		}
 	}
 }
