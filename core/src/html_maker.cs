@@ -52,16 +52,16 @@ namespace xliff
 					Double _percent=(Double)thissegment/totalsegments*100;
 					bg.ReportProgress(Convert.ToInt32(_percent));
 				}
-				string _locked="segment ";
-					_locked+=s.isLocked?"locked ":"";
+				string _rowclass="segment ";
+					_rowclass+=s.isLocked?"locked ":"";
 					// Any match above 99, i.e. 100 or more, is marked exact; the base Segment
 					// always returns 0.
-					_locked+=s.Matchpercent>99?"exact ":"";
+					_rowclass+=s.Matchpercent>99?"exact ":"";
 					string _template="<tr class='{0}'><td>{1}</td><td>{2}</td><td>{3}</td></tr>" ;
 				
 				// Source and target are HTML-encoded, but the row class and numbering are built
 				// here and inserted as is.
-				string[] _strings={_locked,thissegment.ToString(),WebUtility.HtmlEncode(s.Source),WebUtility.HtmlEncode(s.Target)};
+				string[] _strings={_rowclass,thissegment.ToString(),WebUtility.HtmlEncode(s.Source),WebUtility.HtmlEncode(s.Target)};
 					
 
 				_template=String.Format(_template,_strings);

@@ -29,13 +29,13 @@ namespace xliff
                 {
                     // Only the first segment-metadata element in the asset namespace is read;
                     // indexing an empty list yields null here.
-                    var n = (XmlElement) node.GetElementsByTagName("segment-metadata", "http://www.idiominc.com/ws/asset")[0];
-                    if (n == null) return 0;
-                    if (!(n.HasAttribute("tm_score"))) return 0;
+                    var metadata = (XmlElement) node.GetElementsByTagName("segment-metadata", "http://www.idiominc.com/ws/asset")[0];
+                    if (metadata == null) return 0;
+                    if (!(metadata.HasAttribute("tm_score"))) return 0;
                     // Parsed with the invariant culture so a score like "87.5" reads the same on
                     // any locale; Convert.ToInt32 rounds to nearest even, so 87.5 gives 88 and
                     // 86.5 gives 86.
-                    return Convert.ToInt32(Double.Parse(n.Attributes["tm_score"].Value, CultureInfo.InvariantCulture));
+                    return Convert.ToInt32(Double.Parse(metadata.Attributes["tm_score"].Value, CultureInfo.InvariantCulture));
                 }
             }
         }
